@@ -1,0 +1,7 @@
+namespace Zalvotia.Ics.Blend.Web.Pages.Blend.Clients.BlendClient.ViewModels;
+
+public class CreateEditBlendClientViewModel
+{
+    public string Name { get; set; }
+    public Guid? GroupId { get; set; }
+}
