@@ -1,6 +1,5 @@
 // Stand-in for Volo.Abp.UI.Navigation, Volo.Abp.VirtualFileSystem, Volo.Abp.Ddd.Application.Contracts (Dtos)
 // and Volo.Abp.Data, which no registry serves: the members this module calls.
-using Microsoft.AspNetCore.Builder;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.FileProviders;
 using Microsoft.Extensions.Options;

@@ -1,7 +1,6 @@
 // Stand-ins for the maker's other modules (packages, home theme, dashboard, message center / number) and
 // Bangle.Abp.TagHelperPlus, none of which a registry serves: only the members this module uses.
 using System.Text.Encodings.Web;
-using Microsoft.AspNetCore.Mvc.TagHelpers;
 using Microsoft.AspNetCore.Razor.TagHelpers;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Localization;

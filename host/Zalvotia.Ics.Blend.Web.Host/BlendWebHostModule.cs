@@ -1,5 +1,4 @@
 using Volo.Abp.Modularity;
-using Zalvotia.Ics.Blend;
 using Zalvotia.Ics.Blend.Web;
 
 namespace Zalvotia.Ics.Blend.Web.Host;
