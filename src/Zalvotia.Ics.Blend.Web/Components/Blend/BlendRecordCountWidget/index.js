@@ -5,7 +5,7 @@
                 echarts.init($wrapper.find('.my-chart')[0]).setOption({
                     tooltip: { trigger: 'axis' },
                     xAxis: { type: 'category', data: items.map(function (item) { return item.name; }) },
-                    yAxis: { type: 'value' },
+                    yAxis: { type: 'value', minInterval: 1 },
                     series: [{ type: 'bar', data: items.map(function (item) { return item.value; }) }]
                 });
             });
