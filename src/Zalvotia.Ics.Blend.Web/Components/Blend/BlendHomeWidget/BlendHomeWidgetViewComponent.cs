@@ -33,8 +33,7 @@ public class BlendHomeWidgetViewComponent : AbpViewComponent
             Height = height,
         };
 
-        var result = View("~/Components/Blend/BlendHomeWidget/Default.cshtml", model);
-        return result;
+        return View("~/Components/Blend/BlendHomeWidget/Default.cshtml", model);
     }
 }
 

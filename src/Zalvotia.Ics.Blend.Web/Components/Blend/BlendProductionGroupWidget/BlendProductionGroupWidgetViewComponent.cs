@@ -27,8 +27,7 @@ public class BlendProductionGroupWidgetViewComponent : AbpViewComponent
             Height = height,
             RowHeight = rowHeight
         };
-        var result = View("~/Components/Blend/BlendProductionGroupWidget/Default.cshtml", model);
-        return result;
+        return View("~/Components/Blend/BlendProductionGroupWidget/Default.cshtml", model);
     }
 }
 
