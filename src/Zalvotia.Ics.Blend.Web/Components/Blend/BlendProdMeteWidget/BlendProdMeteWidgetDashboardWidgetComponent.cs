@@ -17,19 +17,18 @@ public class BlendProdMeteWidgetDashboardWidgetComponent : AbstractDashboardWidg
         DisplayName = L[nameof(BlendProdMeteWidgetDashboardWidgetComponent)];
         ParamItems =
         [
-            new("height", "18rem"),
+            new("height", BlendProdMeteWidgetViewComponent.DefaultHeight),
         ];
         FeatureName = "Ics.Blend.EnableModule";
     }
 
     /// <summary>
-    /// Falls back to "18rem" when no height was saved, matching DefaultHeight in the view
-    /// component.
+    /// Falls back to the view component's DefaultHeight when no height was saved.
     /// </summary>
     public override object BuildComponentParamsObject(IHasExtraProperties data)
     {
         // All parameters must match and have same order as the Widget.InvokeAsync(...) method params!
-        var height = data.GetProperty("height", "18rem");
+        var height = data.GetProperty("height", BlendProdMeteWidgetViewComponent.DefaultHeight);
         return new
         {
             height

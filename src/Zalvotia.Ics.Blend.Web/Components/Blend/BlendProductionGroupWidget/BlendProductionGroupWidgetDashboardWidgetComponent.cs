@@ -18,8 +18,8 @@ public class BlendProductionGroupWidgetDashboardWidgetComponent : AbstractDashbo
         // Two sizes are configurable: the overall widget height and the height of each row.
         ParamItems =
         [
-            new("height", "20rem"),
-            new("rowHeight", "14rem"),
+            new("height", BlendProductionGroupWidgetViewComponent.DefaultHeight),
+            new("rowHeight", BlendProductionGroupWidgetViewComponent.DefaultRowHeight),
         ];
         FeatureName = "Ics.Blend.EnableModule";
     }
@@ -31,8 +31,8 @@ public class BlendProductionGroupWidgetDashboardWidgetComponent : AbstractDashbo
     public override object BuildComponentParamsObject(IHasExtraProperties data)
     {
         // All parameters must match and have same order as the Widget.InvokeAsync(...) method params!
-        var height = data.GetProperty("height", "20rem");
-        var rowHeight = data.GetProperty("rowHeight", "14rem");
+        var height = data.GetProperty("height", BlendProductionGroupWidgetViewComponent.DefaultHeight);
+        var rowHeight = data.GetProperty("rowHeight", BlendProductionGroupWidgetViewComponent.DefaultRowHeight);
         return new
         {
             height,

@@ -19,19 +19,18 @@ public class BlendRecordCountWidgetDashboardWidgetComponent : AbstractDashboardW
         // InvokeAsync parameter it feeds.
         ParamItems =
         [
-            new("height", "18rem"),
+            new("height", BlendRecordCountWidgetViewComponent.DefaultHeight),
         ];
         FeatureName = "Ics.Blend.EnableModule";
     }
 
     /// <summary>
-    /// Falls back to "18rem" when no height was saved, the same value as DefaultHeight in the view
-    /// component.
+    /// Falls back to the view component's DefaultHeight when no height was saved.
     /// </summary>
     public override object BuildComponentParamsObject(IHasExtraProperties data)
     {
         // All parameters must match and have same order as the Widget.InvokeAsync(...) method params!
-        var height = data.GetProperty("height", "18rem");
+        var height = data.GetProperty("height", BlendRecordCountWidgetViewComponent.DefaultHeight);
         return new
         {
             height
